@@ -149,8 +149,8 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 				// The strokes and plot styles are read from the fields once, at Configure. A style
 				// or width changed later takes effect only when the indicator is configured again.
 				// A line-style field never set by the user holds the enum's default value.
-				AddPlot(new Stroke(pShortEntry, eShortEntryLineStyle, nShortEntryColorLineWidth), PlotStyle.Bar, "ShortLineTop");
-				AddPlot(new Stroke(pShortEntryColor, DashStyleHelper.Solid, 1), eShortEntryLinePlot, "ShortZoneLow");
+				AddPlot(new Stroke(pShortEntry, eShortEntryLineStyle, nShortEntryColorLineWidth), eShortEntryLinePlot, "ShortLineTop");
+				AddPlot(new Stroke(pShortEntryColor, DashStyleHelper.Solid, 1), PlotStyle.Bar, "ShortZoneLow");
 				AddPlot(new Stroke(pShortEntryColor, DashStyleHelper.Solid, 1), PlotStyle.Bar, "ShortZoneHigh");
 				AddPlot(new Stroke(pLongEntryColor, DashStyleHelper.Solid, 1), PlotStyle.Bar, "LongZoneHigh");
 				AddPlot(new Stroke(pLongEntryColor, DashStyleHelper.Solid, 1), PlotStyle.Bar, "LongZoneLow");

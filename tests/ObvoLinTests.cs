@@ -143,6 +143,7 @@ namespace ObvoLinTests
 			{
 				settings.bShortEntry				= Brushes.Magenta;
 				settings.ShortEntryLineStyle		= DashStyleHelper.Dash;
+				settings.ShortEntryLinePlot			= PlotStyle.Hash;
 				settings.LongTarget2ColorLineWidth	= 2;
 				settings.LongTarget1ColorLineWidth	= 3;
 				settings.ShortEntryColorLineWidth	= 4;
@@ -158,6 +159,8 @@ namespace ObvoLinTests
 			Assert.Equal(new[] { indicator.bLongTarget2, indicator.bLongTarget1, Brushes.Magenta, indicator.bShortEntryColor, indicator.bShortEntryColor, indicator.bLongEntryColor, indicator.bLongEntryColor, indicator.bLongEntry, indicator.bShortTarget1, indicator.bShortTarget2, indicator.bTopBottomPivot, indicator.bTopBottomPivot, indicator.bCentralPivotRange }, indicator.Plots.Select(plot => plot.Stroke.Brush));
 			Assert.Equal(new[] { 2, 3, 4, 1, 1, 1, 1, 5, 6, 7, 8, 8, 9 }, indicator.Plots.Select(plot => plot.Stroke.Width));
 			Assert.Equal(new[] { 2 }, Enumerable.Range(0, 13).Where(plot => indicator.Plots[plot].Stroke.DashStyleHelper == DashStyleHelper.Dash));
+			Assert.Equal(PlotStyle.Hash, indicator.Plots[2].PlotStyle);
+			Assert.Equal(PlotStyle.Bar, indicator.Plots[3].PlotStyle);
 		}
 
 		[Fact]
