@@ -35,7 +35,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 		/// Tag suffix for the current pair of zone rectangles. It changes only when the zone level
 		/// changes.
 		/// </summary>
-		private string sCurrentBar = "";
+		private string sZoneTag = "";
 		private SimpleFont myFont	= new SimpleFont("Arial", 11) { Bold = false };
 		#region Variables
 		// Wizard generated variables
@@ -96,11 +96,11 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 		/// <summary>
 		/// Last seen upper edge of the short zone, used to detect when a new level set begins.
 		/// </summary>
-		private double dShortCurrentBar;
+		private double dLastShortZoneHigh;
 		/// <summary>
 		/// Bar number one before the latest level change, where the current zone rectangles start.
 		/// </summary>
-		private int nCurrentBar;
+		private int nZoneStartBar;
 		private DashStyleHelper eShortEntryLineStyle;
 		private DashStyleHelper eLongTarget1LineStyle;
 		private DashStyleHelper eLongTarget2LineStyle;
@@ -248,22 +248,22 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 			if (CurrentBar > 10) // if no new bar forming perform display zones and no trade condition check **too important**
 			{
 				// A change in the zone's upper edge marks a new prior-day level set, which starts
-				// a new drawing tag. dShortCurrentBar begins at 0, so the first drawn bar always
+				// a new drawing tag. dLastShortZoneHigh begins at 0, so the first drawn bar always
 				// starts a tag. While the level is unchanged, the same tag is redrawn each bar,
 				// stretching one rectangle forward instead of adding one per bar.
-				if (ShortZoneHigh[0] != dShortCurrentBar)
+				if (ShortZoneHigh[0] != dLastShortZoneHigh)
 				{
-					dShortCurrentBar = ShortZoneHigh[0];
-					sCurrentBar = CurrentBar.ToString();
+					dLastShortZoneHigh = ShortZoneHigh[0];
+					sZoneTag = CurrentBar.ToString();
 					// Anchors the zone start one bar before the bar where the levels changed.
-					// CurrentBar - nCurrentBar is therefore the bars-ago distance back to that
+					// CurrentBar - nZoneStartBar is therefore the bars-ago distance back to that
 					// start.
-					nCurrentBar = CurrentBar - 1;
+					nZoneStartBar = CurrentBar - 1;
 				}
 			
 		// Display zone locations for Range on plot
-				Draw.Rectangle(this, "BearZone"+sCurrentBar, false, CurrentBar-nCurrentBar,ShortZoneHigh[0],0,ShortZoneLow[0], Brushes.Transparent, pShortEntryColor, opacity);
-				Draw.Rectangle(this, "BullZone"+sCurrentBar, false, CurrentBar-nCurrentBar,LongZoneHigh[0],0,LongZoneLow[0], Brushes.Transparent, pLongEntryColor, opacity);
+				Draw.Rectangle(this, "BearZone"+sZoneTag, false, CurrentBar-nZoneStartBar,ShortZoneHigh[0],0,ShortZoneLow[0], Brushes.Transparent, pShortEntryColor, opacity);
+				Draw.Rectangle(this, "BullZone"+sZoneTag, false, CurrentBar-nZoneStartBar,LongZoneHigh[0],0,LongZoneLow[0], Brushes.Transparent, pLongEntryColor, opacity);
 	
 	
 				// Label heights follow the plot values just set on this bar. Each zone label sits
