@@ -169,8 +169,8 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 		protected override void OnBarUpdate()
 		{
 			// Returns before anything is set for the first ten bars, so every plot stays empty
-			// there. Bar 10 gets plot values but no zones or labels, because the drawing block
-			// below needs CurrentBar above 10.
+			// there. Bar 10 gets plot values and central pivot labels but no zones or level labels,
+			// because the drawing block below needs CurrentBar above 10.
 			if (CurrentBar < 10) // allow enough bar count for existing or newly generated bars (using any time frame rule-no intraday timeframes)
 				return;
 	
